@@ -38,6 +38,7 @@ namespace DataEncoder
             {
                 Assert.Equal(0, CGameEncode.CheckSum(buffer, length));
                 CGameEncode.EncodeData(buffer, length);
+                Assert.Equal(new byte[] { 1, 2, 3 }, buffer);
                 CGameEncode.DecodeData(buffer, length);
                 Assert.Equal(new byte[] { 1, 2, 3 }, buffer);
             }
