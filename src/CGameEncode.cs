@@ -28,8 +28,8 @@ namespace DataEncoder
             {
                 return 0;
             }
-            int sectionsLen = (int)nBufLen / 2;
-            int leftBytes = (int)nBufLen % 2;
+            int sectionsLen = nBufLen / 2;
+            int leftBytes = nBufLen % 2;
             ushort[] sections = new ushort[sectionsLen];
             for (int index = 0; index < sectionsLen; index++)
             {
