@@ -18,7 +18,6 @@ namespace DataEncoder
         }
         static ushort InternalCheckSum(byte[] pBuffer, int nBufLen)
         {
-            ushort chk = 0;
             ulong accum = 0;
             if (pBuffer == null || nBufLen < 0)
             {
@@ -42,14 +41,12 @@ namespace DataEncoder
             }
             if (1 == leftBytes)
             {
-                chk = (ushort)pBuffer[nBufLen - 1];
-                accum += chk;
+                accum += pBuffer[nBufLen - 1];
             }
 
             accum = (accum >> 5) + (accum & 0xFEFD);
             accum += accum >> 5; 
-            chk = (ushort)~accum; 
-            return chk;
+            return (ushort)~accum;
         }
 
         //Encode
